@@ -42,12 +42,6 @@ public class heroScript : MonoBehaviour
 			UnityEngine.Object.Destroy(collision.gameObject);
 			launch.scoreCount += 1000;
 		}
-		if (collision.gameObject.name == "FlashlightItem(Clone)")
-		{
-			launch.batteryLevel = 100;
-			UnityEngine.Object.Destroy(collision.gameObject);
-			launch.scoreCount += 1000;
-		}
 		if (collision.gameObject.name == "FlareGunItem(Clone)")
 		{
 			launch.flareAmmo++;

@@ -1192,6 +1192,8 @@ public class launch : MonoBehaviour
 	public void CallAppHelpResume() {
 		//user accepted eula
 		if (eulaAccept == true) {
+			//only once: help from the menu later goes back to the game
+			eulaAccept = false;
 			//continue opening app when EULA accepted
 			Invoke("InvokePriledexCam", 0);
 			Invoke("InvokeStartScreen", 1);
