@@ -111,7 +111,8 @@ public class houndAI : MonoBehaviour
 
 	public virtual IEnumerator OnCollisionEnter2D(Collision2D collision)
 	{
-		if (collision.gameObject.name == "bullet(Clone)")
+		// A hound already dying is not counted again.
+		if (collision.gameObject.name == "bullet(Clone)" && this.houndAnim.GetInteger("Death") != 1)
 		{
 			this.houndAnim.SetInteger("Death", 1);
 			this.houndMoveSpeed = ((float)0);

@@ -121,6 +121,8 @@ public class launch : MonoBehaviour
 	public bool OutsideGui;
 	//value for score
 	public static int scoreCount;
+	//part of a score point not yet added
+	private float scoreFraction;
 	//value representing score text
 	public Text scoreGUI;
 	//value representing end-game score text
@@ -459,8 +461,10 @@ public class launch : MonoBehaviour
 			//fix time at 1 (reg speed)
 			Time.timeScale = 1;
 			
-			//while player is playing, increase score until player dies
-			scoreCount = (int)(scoreCount + 100 * Time.deltaTime);
+			//while player is playing, increase score until player dies, keeping the part of a point for the next frame
+			scoreFraction += 100 * Time.deltaTime;
+			scoreCount += (int)scoreFraction;
+			scoreFraction -= (int)scoreFraction;
 			//timecount as the base time added to 'the time it's been displayed + the default start base time
             timecount = totTime + Time.timeSinceLevelLoad * timeSpeed;
 			
@@ -760,6 +764,8 @@ public class launch : MonoBehaviour
 			GameObject.Find("Flashlight").GetComponent<Light>().enabled = false;
 			//set flashlight bool value to false
 			flashLightOn = false;
+			//set flashlight collider to off
+			GameObject.Find("Flashlight").GetComponent<CircleCollider2D>().enabled = false;
 		}
 		
 		//if flashlight is on, battery level decrease by frame delta applying last Cost
@@ -788,8 +794,8 @@ public class launch : MonoBehaviour
 			DeployRadio();
 		}
 		
-		//if radio shows on screen, invoke destroy on the radio.
-		if(radioIsOn == true) {
+		//if radio shows on screen and its destroy is not yet queued, invoke destroy on the radio.
+		if(radioIsOn == true && !IsInvoking("InvokeDestroyRadio")) {
 			Invoke("InvokeDestroyRadio", 10);
 		}
 		
@@ -913,6 +919,8 @@ public class launch : MonoBehaviour
 	}
 	
 	public void InvokeMainCam() {
+		//destroy last music playing
+		Destroy(activeMusic);
 		//instantiate in-game music
 		activeMusic = Instantiate(musicInGamePrefab) as GameObject;
 		//switch cam to 2nd camera

@@ -106,6 +106,12 @@ public class JobTests
 		Assert.Equal("Score: " + launch.scoreCount, vars.scoreGUI.text);
 		Assert.Equal(60, vars.timecount - clock, 1);
 		Assert.Equal("Time: " + TimeSpan.FromSeconds((int)(vars.baseTime + vars.timecount)).ToString(@"hh\:mm\:ss"), vars.timeGUI.text);
+		//at 200 frames a second the score rises as fast
+		int score = launch.scoreCount;
+		Engine.frameTime = 0.005f;
+		Play("wait 1");
+		Engine.frameTime = 0.02f;
+		Assert.InRange(launch.scoreCount - score, 99, 101);
 	}
 
 	[Fact]
@@ -167,7 +173,7 @@ public class JobTests
 		Assert.False(flashlight.GetComponent<Light>().enabled || flashlight.GetComponent<CircleCollider2D>().enabled);
 		launch.batteryLevel = 0.01f;
 		Play("press space", "wait 0.1");
-		Assert.False(flashlight.GetComponent<Light>().enabled || vars.flashLightOn);
+		Assert.False(flashlight.GetComponent<Light>().enabled || flashlight.GetComponent<CircleCollider2D>().enabled || vars.flashLightOn);
 	}
 
 	[Fact]
@@ -214,6 +220,10 @@ public class JobTests
 		Assert.Equal(0, vars.houndNumber);
 		Assert.Empty(Named("bullet(Clone)"));
 		Assert.Contains(hound, Engine.scene);
+		//a second bullet in the death wait counts it no more
+		Play("wait 0.4", "press g", "wait 0.1");
+		Assert.Empty(Named("bullet(Clone)"));
+		Assert.Equal(0, vars.houndNumber);
 		Play("wait 1");
 		Assert.DoesNotContain(hound, Engine.scene);
 	}
@@ -271,6 +281,10 @@ public class JobTests
 		Play("wait 0.2");
 		Assert.DoesNotContain(radio, Engine.scene);
 		Assert.False(vars.radioIsOn);
+		//a radio dropped just after stays its own 10 s
+		launch.radioAmmo = 1;
+		Play("press r", "wait 5");
+		Assert.Single(Named("Radio(Clone)"));
 	}
 
 	[Fact]
@@ -391,8 +405,10 @@ public class JobTests
 		Assert.Equal(7, vars.gameState);
 		Play("click CallAppHelpResume", "wait 0.1");
 		Assert.Equal(2, vars.gameState);
-		Play("click InvokeMenuCam", "click CallAppResume");
+		Play("click InvokeMenuCam", "click CallAppResume", "wait 0.02");
 		Assert.Equal(2, vars.gameState);
+		Assert.Single(Named("MusicInGame(Clone)"));
+		Assert.Empty(Named("MusicIntro(Clone)"));
 		Assert.Equal(1, Time.timeScale);
 		Play("click InvokeMenuCam", "click CallAppRestart", "wait 0.02");
 		Assert.NotSame(vars, Program.Vars());

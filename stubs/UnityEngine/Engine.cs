@@ -10,7 +10,8 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float frameTime = 0.02f;
+		//seconds a frame; a host may run another rate
+		public static float frameTime = 0.02f;
 
 		public static readonly List<GameObject> scene = new List<GameObject>();
 
@@ -23,7 +24,7 @@ namespace UnityEngine
 
 		private static int frame;
 
-		private static readonly List<(MonoBehaviour script, Action action, float due, int frame)> pending = new List<(MonoBehaviour, Action, float, int)>();
+		private static readonly List<(MonoBehaviour script, Action action, float due, int frame, string name)> pending = new List<(MonoBehaviour, Action, float, int, string)>();
 
 		private static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
@@ -71,9 +72,14 @@ namespace UnityEngine
 				Run(script, routine);
 		}
 
-		internal static void Later(MonoBehaviour script, float delay, Action action)
+		internal static void Later(MonoBehaviour script, float delay, Action action, string name = null)
 		{
-			pending.Add((script, action, Time.time + delay, frame));
+			pending.Add((script, action, Time.time + delay, frame, name));
+		}
+
+		internal static bool Invoking(MonoBehaviour script, string name)
+		{
+			return pending.Any(later => later.script == script && later.name == name);
 		}
 
 		//to the next yield; WaitForSeconds waits scaled time, anything else a frame

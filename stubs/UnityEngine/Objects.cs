@@ -111,7 +111,12 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time)
 		{
-			Engine.Later(this, time, () => Engine.Send(this, methodName));
+			Engine.Later(this, time, () => Engine.Send(this, methodName), methodName);
+		}
+
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.Invoking(this, methodName);
 		}
 
 		public void StartCoroutine(IEnumerator routine)
@@ -150,6 +155,11 @@ namespace UnityEngine
 		public void SetInteger(string name, int value)
 		{
 			integers[name] = value;
+		}
+
+		public int GetInteger(string name)
+		{
+			return integers.GetValueOrDefault(name);
 		}
 
 		internal override Component CopyTo(GameObject owner)
