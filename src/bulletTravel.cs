@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityEngine.UI;
 
 [Serializable]
 public class bulletTravel : MonoBehaviour
@@ -14,19 +12,19 @@ public class bulletTravel : MonoBehaviour
 	{
 	}
 
-	public virtual new void FixedUpdate()
+	public virtual void FixedUpdate()
 	{
 		// travelDist counts fixed steps, not world units. A start value of 1 or less removes the
 		// bullet on its first step.
 		this.travelDist--;
 		if (this.travelDist <= 0)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
 			// Moves along local up, so the rotation at spawn sets the heading.
-			base.transform.Translate(((float)0), ((float)1) * Time.deltaTime * this.moveSpeed, ((float)0));
+			transform.Translate(0, Time.deltaTime * this.moveSpeed, 0);
 		}
 	}
 
@@ -34,15 +32,15 @@ public class bulletTravel : MonoBehaviour
 	{
 		if (collision.gameObject.tag != "Player")
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (collision.gameObject.name == "WallNorthEnd" || collision.gameObject.name == "WallEastEnd" || collision.gameObject.name == "WallSouthEnd" || collision.gameObject.name == "WallWestEnd")
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
-	public virtual new void Main()
+	public virtual void Main()
 	{
 	}
 }

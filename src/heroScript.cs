@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityEngine.UI;
 
 [Serializable]
 public class heroScript : MonoBehaviour
@@ -39,32 +37,32 @@ public class heroScript : MonoBehaviour
 			// Each pickup sets or adds its stat, removes the item and adds score. Battery and
 			// armor reset to 100 rather than stacking.
 			launch.batteryLevel = 100;
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 			launch.scoreCount += 1000;
 		}
 		if (collision.gameObject.name == "FlareGunItem(Clone)")
 		{
 			launch.flareAmmo++;
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 			launch.scoreCount += 2000;
 		}
 		if (collision.gameObject.name == "PoliceArmorItem(Clone)")
 		{
 			launch.policeArmorLevel = 100;
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 			launch.scoreCount += 3000;
 		}
 		if (collision.gameObject.name == "GunItem(Clone)")
 		{
 			// Ammo stacks, six rounds per pickup.
 			launch.gunAmmo += 6;
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 			launch.scoreCount += 1000;
 		}
 		if (collision.gameObject.name == "RadioItem(Clone)")
 		{
 			launch.radioAmmo++;
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 			launch.scoreCount += 3000;
 		}
 	}

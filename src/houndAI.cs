@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Wanders on a random heading until the hero is within smellRange, then chases. Nothing shown ever
@@ -17,9 +16,9 @@ public class houndAI : MonoBehaviour
 
 	private bool dirSet = false;
 
-	public float houndInitialMoveSpeed = ((float)0);
+	public float houndInitialMoveSpeed = 0f;
 
-	private float houndMoveSpeed = ((float)0);
+	private float houndMoveSpeed = 0f;
 
 	private Vector3 randomDir;
 
@@ -35,7 +34,7 @@ public class houndAI : MonoBehaviour
 
 	private bool houndContact = false;
 
-	public float smellRange = ((float)0);
+	public float smellRange = 0f;
 
 	public bool zSmellFlag = false;
 
@@ -56,34 +55,33 @@ public class houndAI : MonoBehaviour
 		this.heroAnim = (Animator)GameObject.FindWithTag("Player").GetComponent(typeof(Animator));
 	}
 
-	public virtual new void FixedUpdate()
+	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		// The heading is picked once. Later steps take the last branch and move along it.
 		if (!this.followingHero && !this.dirSet)
 		{
 			this.randDir();
 		}
-		else if (this.followingHero == flag && !this.houndContact)
+		else if (this.followingHero && !this.houndContact)
 		{
 			// Faces the hero with local up, matching the up-axis movement used while wandering.
-			base.transform.rotation = Quaternion.LookRotation(Vector3.forward, this.player.position - base.transform.position);
-			this.deltaTrack = (Vector2)(this.player.position - base.transform.position);
+			transform.rotation = Quaternion.LookRotation(Vector3.forward, this.player.position - transform.position);
+			this.deltaTrack = this.player.position - transform.position;
 			// Normalized so chase speed doesn't grow with distance.
 			this.deltaTrack.Normalize();
-			base.transform.position += (Vector3)(this.deltaTrack * this.houndMoveSpeed * Time.deltaTime);
+			transform.position += (Vector3)(this.deltaTrack * this.houndMoveSpeed * Time.deltaTime);
 		}
 		else if (!this.houndContact)
 		{
-			base.transform.Translate(((float)0), ((float)1) * Time.deltaTime * this.houndMoveSpeed, ((float)0));
+			transform.Translate(0, Time.deltaTime * this.houndMoveSpeed, 0);
 		}
 	}
 
 	public virtual void Update()
 	{
-		float num = Vector2.Distance((Vector2)base.transform.position, (Vector2)this.player.position);
+		float distance = Vector2.Distance(transform.position, this.player.position);
 		// Inclusive: a distance equal to smellRange already starts the chase.
-		if (!(num > this.smellRange))
+		if (!(distance > this.smellRange))
 		{
 			this.zSmellFlag = true;
 			this.followingHero = true;
@@ -93,8 +91,8 @@ public class houndAI : MonoBehaviour
 	public virtual void randDir()
 	{
 		// Integer Range excludes its upper bound, giving -359 to 358 degrees.
-		this.randomDir = new Vector3(((float)0), ((float)0), (float)UnityEngine.Random.Range(-359, 359));
-		base.transform.Rotate(this.randomDir);
+		this.randomDir = new Vector3(0, 0, UnityEngine.Random.Range(-359, 359));
+		transform.Rotate(this.randomDir);
 		this.dirSet = true;
 	}
 
@@ -102,11 +100,11 @@ public class houndAI : MonoBehaviour
 	{
 		if (RuntimeServices.EqualityOperator(this.newDir, null))
 		{
-			this.randomDir = new Vector3(((float)0), ((float)0), (float)UnityEngine.Random.Range(-359, 359));
+			this.randomDir = new Vector3(0, 0, UnityEngine.Random.Range(-359, 359));
 		}
 		// At a 0.02 s step, a 90 degree randomDir turns 1.8 degrees per call while contact lasts.
 		this.newDir = this.randomDir * Time.deltaTime;
-		base.transform.Rotate(this.newDir);
+		transform.Rotate(this.newDir);
 	}
 
 	public virtual IEnumerator OnCollisionEnter2D(Collision2D collision)
@@ -115,12 +113,12 @@ public class houndAI : MonoBehaviour
 		if (collision.gameObject.name == "bullet(Clone)" && this.houndAnim.GetInteger("Death") != 1)
 		{
 			this.houndAnim.SetInteger("Death", 1);
-			this.houndMoveSpeed = ((float)0);
+			this.houndMoveSpeed = 0;
 			// The count drops at the hit, one second before the object is removed.
-			this.VarsScript.houndNumber = this.VarsScript.houndNumber - 1;
+			this.VarsScript.houndNumber--;
 			// Unity runs this IEnumerator handler as a coroutine, so the wait blocks nothing.
-			yield return (object)new WaitForSeconds((float)1);
-			UnityEngine.Object.Destroy(base.gameObject);
+			yield return new WaitForSeconds(1);
+			Destroy(gameObject);
 		}
 	}
 
@@ -146,13 +144,12 @@ public class houndAI : MonoBehaviour
 
 	public virtual void OnDrawGizmos()
 	{
-		bool flag = true;
 		Gizmos.color = Color.red;
-		Gizmos.DrawWireSphere(base.transform.position, this.smellRange);
-		if (this.zSmellFlag == flag)
+		Gizmos.DrawWireSphere(transform.position, this.smellRange);
+		if (this.zSmellFlag)
 		{
 			Gizmos.color = Color.red;
-			Gizmos.DrawWireSphere(base.transform.position, 0.5f);
+			Gizmos.DrawWireSphere(transform.position, 0.5f);
 		}
 	}
 
