@@ -339,7 +339,7 @@ public class launch : MonoBehaviour
 			{
 				//else show the app splash screen
 				//instantiate music
-				activeMusic = Instantiate(musicIntroPrefab) as GameObject;
+				activeMusic = Instantiate(musicIntroPrefab);
 				//call methods at certain times
 				Invoke("InvokePriledexCam", 0);
 				Invoke("InvokeStartScreen", 3);
@@ -349,7 +349,7 @@ public class launch : MonoBehaviour
 			
 		} else {
 			//Intro music playing
-			activeMusic = Instantiate(musicIntroPrefab) as GameObject;
+			activeMusic = Instantiate(musicIntroPrefab);
 			
 			//else show the main cam (in game scene)
 			InvokeMainCam();
@@ -567,15 +567,13 @@ public class launch : MonoBehaviour
 				randY = (int)Random.Range(minYrand, maxYrand);
 				
 				//set zombie x value to the side of choice
-				int test = randX;
 				Vector3 zombiePos = currentZombie.transform.position;
-				zombiePos.x = test;
+				zombiePos.x = randX;
 				currentZombie.transform.position = zombiePos;
 				
 				//randomize y on the top (58) to bottom (-16.5) via min y max y
-				int test2 = randY;
 				zombiePos = currentZombie.transform.position;
-				zombiePos.y = test2;
+				zombiePos.y = randY;
 				currentZombie.transform.position = zombiePos;
 			}
 		}
@@ -604,14 +602,12 @@ public class launch : MonoBehaviour
 				//randomize the possibility of the top(58) all the way to the bottom (-16.5)
 				randY = (int)Random.Range(minYrand, maxYrand);
 				//set hound x value to the side of choice
-				int test3 = randX;
 				Vector3 houndPos = currentHound.transform.position;
-				houndPos.x = test3;
+				houndPos.x = randX;
 				currentHound.transform.position = houndPos;
 				//randomize y on the top (58) to bottom (-16.5) via min y max y
-				int test4 = randY;
 				houndPos = currentHound.transform.position;
-				houndPos.y = test4;
+				houndPos.y = randY;
 				currentHound.transform.position = houndPos;
 			}	
 		}
@@ -638,14 +634,12 @@ public class launch : MonoBehaviour
 				//randomize the possibility of the top(58) all the way to the bottom (-16.5)
 				randY = (int)Random.Range(minYrand, maxYrand);
 				//set spitter x value to the side of choice
-				int test5 = randX;
 				Vector3 spitterPos = currentSpitter.transform.position;
-				spitterPos.x = test5;
+				spitterPos.x = randX;
 				currentSpitter.transform.position = spitterPos;
 				//randomize y on the top (58) to bottom (-16.5) via min y max y
-				int test6 = randY;
 				spitterPos = currentSpitter.transform.position;
-				spitterPos.y = test6;
+				spitterPos.y = randY;
 				currentSpitter.transform.position = spitterPos;
 			}	
 		}
@@ -884,7 +878,7 @@ public class launch : MonoBehaviour
 		//destroy last music playing
 		Destroy(activeMusic);
 		//instantiate game over intro music
-		activeMusic = Instantiate(musicGameOverPrefab) as GameObject;
+		activeMusic = Instantiate(musicGameOverPrefab);
 		//start the get scores coroutine
 		StartCoroutine(getScores());
 		//switch cam to game over camera
@@ -922,7 +916,7 @@ public class launch : MonoBehaviour
 		//destroy last music playing
 		Destroy(activeMusic);
 		//instantiate in-game music
-		activeMusic = Instantiate(musicInGamePrefab) as GameObject;
+		activeMusic = Instantiate(musicInGamePrefab);
 		//switch cam to 2nd camera
 		SwitchCams("Main Camera", "CanvasGame");
 		//set time at 1
@@ -989,7 +983,7 @@ public class launch : MonoBehaviour
 		
 	public void AcceptEULA() {
 		//start intro music
-		activeMusic = Instantiate(musicIntroPrefab) as GameObject;
+		activeMusic = Instantiate(musicIntroPrefab);
 		//show help screen when EULA accepted
 		InvokeHelpCam();
 		//add user's choice to play handed off between game states
@@ -1284,14 +1278,12 @@ public class launch : MonoBehaviour
 							randX = (int)Random.Range(minX, maxX);
 							randY = (int)Random.Range(minY, maxY);
 							//assign random x,y placement vector
-							int test = randX;
 							Vector3 itemPos = item.transform.position;
-							itemPos.x = test;
+							itemPos.x = randX;
 							item.transform.position = itemPos;
 									
-							int test2 = randY;
 							itemPos = item.transform.position;
-							itemPos.y = test2;
+							itemPos.y = randY;
 							item.transform.position = itemPos;
 							won = true;
 							break;
@@ -1317,7 +1309,6 @@ public class launch : MonoBehaviour
 	    houseState = new int[6];
 	    //Extra variable we'll need later
 	    int houseRotation;
-	    GameObject newHouse;
 	     
 	    //These are the potential positions the houses could spawn
         float[] xPositions = {-17.4f,-17.4f,-17.4f, 17.8f, 17.8f, 17.8f};
@@ -1339,7 +1330,7 @@ public class launch : MonoBehaviour
 			if(randomHouse == 1) currentHouse = House1Prefab;
 			else currentHouse = House2Prefab;
 			//Spawn the house at the given indeces in our positions arrays.
-			newHouse = (GameObject)Instantiate(currentHouse, new Vector2(xPositions[i],yPositions[i]), Quaternion.Euler(0,0, houseRotation));
+			Instantiate(currentHouse, new Vector2(xPositions[i],yPositions[i]), Quaternion.Euler(0,0, houseRotation));
 	    }
 	    
 	    //Create the door prefabs
@@ -1366,7 +1357,7 @@ public class launch : MonoBehaviour
 	    }
 	    if(randomHouse2 < 3) houseRotation = 90;
 	    else houseRotation = 270;
-	    newHouse = (GameObject)Instantiate(doorPrefab, new Vector2(doorPlaceX, doorPlaceY), Quaternion.Euler(0,0, houseRotation));
+	    Instantiate(doorPrefab, new Vector2(doorPlaceX, doorPlaceY), Quaternion.Euler(0,0, houseRotation));
 	}
 	
 	
