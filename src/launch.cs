@@ -203,7 +203,7 @@ public class launch : MonoBehaviour
 	public bool nextLevel;
 	
 	//array of game objects to hold placement
-	private GameObject[] arr;
+	private GameObject[] placedItems;
 	
 	//world camera
 	private Camera worldCam;
@@ -582,9 +582,9 @@ public class launch : MonoBehaviour
 		if (houndSpawning == true && gameState == 2 && houndNumber < 1) {
 		
 			//generate a random number from 1 to below houndChance
-			int rand1 = Random.Range(1,houndChance);
+			int houndRoll = Random.Range(1,houndChance);
 			//if the random number generated is 1 
-			if (rand1 == 1) {
+			if (houndRoll == 1) {
 				//instantiate houndPrefab
 				currentHound = Instantiate(houndPrefab);
 				//play hound howl 00
@@ -616,9 +616,9 @@ public class launch : MonoBehaviour
 		if (spitterSpawning == true && gameState == 2 && spitterNumber < 1) {
 		
 			//generate a random number from 1 to below spitterChance
-			int rand2 = Random.Range(1,spitterChance);
+			int spitterRoll = Random.Range(1,spitterChance);
 			//if the random number generated is 1 
-			if (rand2 == 1) {
+			if (spitterRoll == 1) {
 				//instantiate spitterPrefab
 				currentSpitter = Instantiate(spitterPrefab);
 				//increment spitter number
@@ -1216,12 +1216,12 @@ public class launch : MonoBehaviour
 		radioAmnt = Random.Range(0,radioAmnt);
 		gunAmmoAmnt = Random.Range(1,gunAmmoAmnt);
 		//generate random number does not go over or below set value, all cars 0 - 1
-		int rand12 = Random.Range(0,2);
-		int rand13 = Random.Range(0,2);
-		int rand14 = Random.Range(0,2);
+		int redCarAmnt = Random.Range(0,2);
+		int blueCarAmnt = Random.Range(0,2);
+		int beigeCarAmnt = Random.Range(0,2);
 		//add all item amount values to arrays
-		int arrSize = flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + rand12 + rand13 + rand14;
-		System.Array.Resize(ref arr, arrSize);
+		int arrSize = flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + redCarAmnt + blueCarAmnt + beigeCarAmnt;
+		System.Array.Resize(ref placedItems, arrSize);
 		
 		//load the items, 5 and the cars, 3
 		//5 items - flashlight, flare gun, police armor, radio, gun ammo
@@ -1231,9 +1231,9 @@ public class launch : MonoBehaviour
 		LoadItem(radioItem, radioAmnt,  -13.5f, 13.5f, -16.5f, 58f, false, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt);
 		LoadItem(gunItem, gunAmmoAmnt,  -13.5f, 13.5f, -16.5f, 58f, false, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt);
 		//3 cars - red, blue, and beige cars
-		LoadItem(redCarItem, rand12, -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt);
-		LoadItem(blueCarItem, rand13, -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + rand12);
-		LoadItem(beigeCarItem, rand14,  -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + rand12 + rand13);
+		LoadItem(redCarItem, redCarAmnt, -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt);
+		LoadItem(blueCarItem, blueCarAmnt, -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + redCarAmnt);
+		LoadItem(beigeCarItem, beigeCarAmnt,  -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + redCarAmnt + blueCarAmnt);
 	}
 	
 	public void LoadItem(GameObject itemPrefab, int items, float minX, float maxX, float minY, float maxY, bool randRot, int margin, int startFor) {
@@ -1245,7 +1245,7 @@ public class launch : MonoBehaviour
 			//start to store the items in the array
 			GameObject item;
 			//variables for commanding the for loop and placement methods
-			bool won = false;
+			bool overlapFound = false;
 			int counter = 0;
 			
 			//for the count of the items being passed
@@ -1265,14 +1265,14 @@ public class launch : MonoBehaviour
 					item.transform.Rotate(rot);
 				}
 				//place it into the array
-				arr[i] = item;
+				placedItems[i] = item;
 				
 				//for all the items stored in the array
 				while(true) {
 					counter++;
-					won = false;
+					overlapFound = false;
 					for(int j = 0; j < i; j++) {
-						if (item.GetComponent<Renderer>().bounds.Intersects(arr[j].GetComponent<Renderer>().bounds)) {
+						if (item.GetComponent<Renderer>().bounds.Intersects(placedItems[j].GetComponent<Renderer>().bounds)) {
 							
 							//generate a random X and Y
 							randX = (int)Random.Range(minX, maxX);
@@ -1285,12 +1285,12 @@ public class launch : MonoBehaviour
 							itemPos = item.transform.position;
 							itemPos.y = randY;
 							item.transform.position = itemPos;
-							won = true;
+							overlapFound = true;
 							break;
 						}
 					}
 					//if no overlap was found or the counter reached 100, leave the while true
-					if (won == false || counter >= 100) {
+					if (overlapFound == false || counter >= 100) {
 						break;
 					}
 				}
@@ -1334,28 +1334,28 @@ public class launch : MonoBehaviour
 	    }
 	    
 	    //Create the door prefabs
-	    float[] xPositions2 = {-16.29f,-16.29f,-16.29f, 16.68f, 16.68f, 16.68f};
-	    float[] yPositions2 = {-14.56f, 16.23f, 46.96f, -5.24f, 25.57f, 56.27f};
+	    float[] door1XPositions = {-16.29f,-16.29f,-16.29f, 16.68f, 16.68f, 16.68f};
+	    float[] door1YPositions = {-14.56f, 16.23f, 46.96f, -5.24f, 25.57f, 56.27f};
 	    
-	    float[] xPositions3 = {-16.2f,-16.2f,-16.2f, 16.6f, 16.6f, 16.6f};
-	    float[] yPositions3 = {-9.73f, 21.07f, 51.78f, -10.06f, 20.72f, 51.41f};
+	    float[] door2XPositions = {-16.2f,-16.2f,-16.2f, 16.6f, 16.6f, 16.6f};
+	    float[] door2YPositions = {-9.73f, 21.07f, 51.78f, -10.06f, 20.72f, 51.41f};
 	    
 	    GameObject doorPrefab;
 	    float doorPlaceX;
 	    float doorPlaceY;
 	    
 	    //Choose what door rotation should be spawned based on house rotation choice.
-	    int randomHouse2 = Random.Range(0,6);
-	    if(houseState[randomHouse2] == 1) {
-	    	doorPlaceX = xPositions2[randomHouse2];
-	    	doorPlaceY = yPositions2[randomHouse2];
+	    int doorHouse = Random.Range(0,6);
+	    if(houseState[doorHouse] == 1) {
+	    	doorPlaceX = door1XPositions[doorHouse];
+	    	doorPlaceY = door1YPositions[doorHouse];
 	    	doorPrefab = Door1Prefab;
 	    }else {
-	    	doorPlaceX = xPositions3[randomHouse2];
-	    	doorPlaceY = yPositions3[randomHouse2];
+	    	doorPlaceX = door2XPositions[doorHouse];
+	    	doorPlaceY = door2YPositions[doorHouse];
 	    	doorPrefab = Door2Prefab;
 	    }
-	    if(randomHouse2 < 3) houseRotation = 90;
+	    if(doorHouse < 3) houseRotation = 90;
 	    else houseRotation = 270;
 	    Instantiate(doorPrefab, new Vector2(doorPlaceX, doorPlaceY), Quaternion.Euler(0,0, houseRotation));
 	}
