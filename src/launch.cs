@@ -721,7 +721,7 @@ public class launch : MonoBehaviour
 				heroMoving = false;
 			}
 		//get the angle of the calculated drag vector of x and y	
-		angle = Mathf.Atan2(dragVector.y, dragVector.x) * 57.29578f + 270;
+		angle = Mathf.Atan2(dragVector.y, dragVector.x) * Mathf.Rad2Deg + 270;
 		
 		//rotate the hero object to face the drag vector but slightly behind (rotate left or right) of the hero in real time with a 'lag' time of 1/75th of a second (Recommend doing most of these by setting them to a value then multiplying by frame delta time
 		heroTransform.rotation = Quaternion.Slerp(heroTransform.rotation, Quaternion.Euler(0, 0, angle), 5 * Time.deltaTime);
@@ -1225,11 +1225,11 @@ public class launch : MonoBehaviour
 		
 		//load the items, 5 and the cars, 3
 		//5 items - flashlight, flare gun, police armor, radio, gun ammo
-		LoadItem(flashlightItem, flashlightAmnt, -13.5f, 13.5f, -16.5f, 58f, false, 12, 0);
-		LoadItem(flareGunItem, flaregunAmnt, -13.5f, 13.5f, -16.5f, 58f, false, 12, flashlightAmnt);
-		LoadItem(policeArmorItem, policeArmorAmnt, -13.5f, 13.5f, -16.5f, 58f, false,  12, flashlightAmnt + flaregunAmnt);
-		LoadItem(radioItem, radioAmnt,  -13.5f, 13.5f, -16.5f, 58f, false, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt);
-		LoadItem(gunItem, gunAmmoAmnt,  -13.5f, 13.5f, -16.5f, 58f, false, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt);
+		LoadItem(flashlightItem, flashlightAmnt, minXrand, maxXrand, minYrand, maxYrand, false, 12, 0);
+		LoadItem(flareGunItem, flaregunAmnt, minXrand, maxXrand, minYrand, maxYrand, false, 12, flashlightAmnt);
+		LoadItem(policeArmorItem, policeArmorAmnt, minXrand, maxXrand, minYrand, maxYrand, false, 12, flashlightAmnt + flaregunAmnt);
+		LoadItem(radioItem, radioAmnt, minXrand, maxXrand, minYrand, maxYrand, false, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt);
+		LoadItem(gunItem, gunAmmoAmnt, minXrand, maxXrand, minYrand, maxYrand, false, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt);
 		//3 cars - red, blue, and beige cars
 		LoadItem(redCarItem, redCarAmnt, -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt);
 		LoadItem(blueCarItem, blueCarAmnt, -9.5f, 9.5f,  -11.5f, 53f, true, 12, flashlightAmnt + flaregunAmnt + policeArmorAmnt + radioAmnt + gunAmmoAmnt + redCarAmnt);
