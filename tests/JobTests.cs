@@ -109,8 +109,14 @@ public class JobTests
 		//at 200 frames a second the score rises as fast
 		int score = launch.scoreCount;
 		Engine.frameTime = 0.005f;
-		Play("wait 1");
-		Engine.frameTime = 0.02f;
+		try
+		{
+			Play("wait 1");
+		}
+		finally
+		{
+			Engine.frameTime = 0.02f;
+		}
 		Assert.InRange(launch.scoreCount - score, 99, 101);
 	}
 
